@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Web;
 using Constants;
@@ -70,6 +71,18 @@ namespace UIProccess
 
         public void SetCurrentLanguage()
         {
+            string[] languages = HttpContext.Current.Request.UserLanguages;
+            string language = (languages == null || languages.Length == 0) ? "" : languages[0];
+            CurrentLanguageTextEnum current = CurrentLanguageTextEnum.Turkish;
+            if (language.StartsWith("en", StringComparison.OrdinalIgnoreCase))
+            {
+                current = CurrentLanguageTextEnum.English;
+            }
+            else if (language.StartsWith("ar", StringComparison.OrdinalIgnoreCase))
+            {
+                current = CurrentLanguageTextEnum.Arabic;
+            }
+            HttpContext.Current.Session["CurrentLanguageText"] = current;
         }
 
         /// <summary>

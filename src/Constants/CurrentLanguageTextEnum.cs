@@ -1,0 +1,9 @@
+namespace Constants
+{
+    public enum CurrentLanguageTextEnum
+    {
+        Turkish,
+        English,
+        Arabic
+    }
+}

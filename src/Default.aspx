@@ -1,0 +1,2 @@
+<%@ Page Language="C#" Inherits="UIProccess.KeOsPage" %>
+<html><body><%= CurrentLanguageText %></body></html>
