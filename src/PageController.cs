@@ -85,11 +85,9 @@ namespace UIProccess
             HttpContext.Current.Session["CurrentLanguageText"] = current;
         }
 
-        /// <summary>
-        /// Writes the session entry directly and does not add the key to StateKeys.
-        /// </summary>
         public void SetStateValue(string keyName, object value)
         {
+            AddStateKey(keyName);
             HttpContext.Current.Session[keyName] = value;
         }
     }
