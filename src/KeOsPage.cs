@@ -75,7 +75,7 @@ namespace UIProccess
                 {
                     // Redirect without an endResponse flag ends the request here, so the branch
                     // below never runs for the same request.
-                    Response.Redirect("~/admin/login.aspx?ReturnURL=" + Request.RawUrl);
+                    Response.Redirect("~/admin/login.aspx?ReturnURL=" + Server.UrlEncode(Request.RawUrl));
                 }
                 else if (Request.RawUrl.Contains("/admin/login.aspx") && Session["Admin-48-5678-468"] != null)
                 {

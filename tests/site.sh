@@ -14,7 +14,7 @@ check "English" "$(curl -s -H 'Accept-Language: en-US,en;q=0.9' $U/)" "<body>en<
 check "Arabic" "$(curl -s -H 'Accept-Language: ar-SA' $U/)" "<body>ar</body>"
 check "Turkish" "$(curl -s -H 'Accept-Language: de-DE' $U/)" "<body>tr</body>"
 
-check "admin guard" "$(get $U/admin/default.aspx)" "302 $U/admin/login.aspx?ReturnURL=/admin/default.aspx"
+check "admin guard" "$(get $U/admin/default.aspx)" "302 $U/admin/login.aspx?ReturnURL=%2fadmin%2fdefault.aspx"
 form=$(get $U/admin/login.aspx)
 check "login form" "$form" 'name="Password"'
 check "login form status" "${form: -4}" "200"
