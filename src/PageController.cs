@@ -63,9 +63,9 @@ namespace UIProccess
         /// </summary>
         public void ResetState()
         {
-            foreach (string str in StateKeys)
+            foreach (string keyName in StateKeys)
             {
-                HttpContext.Current.Session[str] = null;
+                HttpContext.Current.Session[keyName] = null;
             }
         }
 
